@@ -10,7 +10,7 @@ public abstract class SavedDataController<DataType> : MonoBehaviour where DataTy
 
 
     [SerializeField]
-    private string dataPath;
+    private string dataPath = "save/player.json";
 
     private DataType savedData;
 

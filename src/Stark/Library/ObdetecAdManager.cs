@@ -207,14 +207,14 @@ namespace Stark.Library {
         }
 
         /// <summary>
-        /// Maps the position to the one-letter code passed to showAd. Any value other than TOP,
+        /// Maps the position to the one-letter code passed to showAd. Any value other than Top,
         /// including values outside the enum, gets the bottom code.
         /// </summary>
         private static string VerifyBannerType(BannerAdPosition bannerAdPosition) {
             switch (bannerAdPosition) {
-                case BannerAdPosition.TOP:
+                case BannerAdPosition.Top:
                     return "t";
-                case BannerAdPosition.BOTTOM:
+                case BannerAdPosition.Bottom:
                     return "b";
                 default:
                     return "b";
@@ -487,7 +487,7 @@ namespace Stark.Library {
 
             // The bridge is set before Loom is created, so Loom's OnDestroy always finds an
             // initialised manager.
-            _bridge = AndroidBridge.Instance;
+            _bridge = Application.platform == RuntimePlatform.Android ? AndroidBridge.Instance : new DummyBridge();
 
             Loom.Init();
         }

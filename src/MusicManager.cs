@@ -1,0 +1,6 @@
+public class MusicManager : Singleton<MusicManager>
+{
+    public bool isPlayeMusic;
+    public float BgVolume;
+    public float EffectVolmue;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The current round's tally.
+/// </summary>
+public class achievement
+{
+    public int mRewardNum;
+}
