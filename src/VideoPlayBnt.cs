@@ -321,6 +321,7 @@ public class GameData : Singleton<GameData>
                 vd.id = dic.Value.id;
                 vd.playCount = dic.Value.mAdcout;
                 GameEntry.gameEntry.gameDataController.SavedData.cannonVideoDic.Add(vd);
+                cannonVideoDic.Add(vd.id, vd);
             }
         }
 
@@ -333,6 +334,7 @@ public class GameData : Singleton<GameData>
                 vd.id = dic.Value.id;
                 vd.playCount = dic.Value.mAdcout;
                 GameEntry.gameEntry.gameDataController.SavedData.sceneVideoDic.Add(vd);
+                sceneVideoDic.Add(vd.id, vd);
             }
         }
 
@@ -364,6 +366,7 @@ public class GameData : Singleton<GameData>
                     s.cannonState = 4;
                 }
                 GameEntry.gameEntry.gameDataController.SavedData.skins.Add(s);
+                skins.Add(s.id, s);
             }
         }
 
@@ -393,6 +396,7 @@ public class GameData : Singleton<GameData>
                     s.cannonState = 4;
                 }
                 GameEntry.gameEntry.gameDataController.SavedData.scenes.Add(s);
+                scenes.Add(s.id, s);
             }
         }
 
