@@ -10,7 +10,6 @@ public static class Program
     {
         new GameObject("GameEntry").AddComponent<GameEntry>();
         EngineLoop.Frame(0.1f);
-        PrintForms();
         string line;
         while ((line = Console.ReadLine()) != null)
         {
