@@ -1,4 +1,4 @@
-using System.Text;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -13,12 +13,7 @@ public class RankForm : UIFormLogic
     {
         GameData gameData = Singleton<GameData>.Instance;
         gameData.ModifyRankInfo();
-        StringBuilder rows = new StringBuilder();
-        for (int i = 0; i < 10 && i < gameData.RankInfo.Count; i++)
-        {
-            rows.AppendLine(RankRow(gameData.RankInfo[i]));
-        }
-        rankList.text = rows.ToString().TrimEnd();
+        rankList.text = string.Join("\n", gameData.RankInfo.Take(10).Select(RankRow));
         selfInfo.text = RankRow(gameData.getSelfInfo("0"));
     }
 

@@ -23,12 +23,17 @@ public class GameFixture
     }
 
     /// <summary>
-    /// Opens a form afresh: any open one is closed and recycled first.
+    /// Closes the form if it is open and lets a frame recycle it.
     /// </summary>
+    public static void Recycle(string formName)
+    {
+        GameEntry.uIManager.CloseUIForm(formName);
+        EngineLoop.Frame(0.1f);
+    }
+
     public static T OpenFresh<T>() where T : UIFormLogic
     {
-        GameEntry.uIManager.CloseUIForm(typeof(T).Name);
-        EngineLoop.Frame(0.1f);
+        Recycle(typeof(T).Name);
         GameEntry.uIManager.OpenUIForm(typeof(T).Name);
         return Form<T>();
     }

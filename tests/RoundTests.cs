@@ -15,8 +15,7 @@ public class RoundTests
 
     private static BattleForm LoseRound()
     {
-        GameEntry.uIManager.CloseUIForm("BattleForm");
-        EngineLoop.Frame(0.1f);
+        Recycle("BattleForm");
         GameControl.Instance.GameOver();
         return Form<BattleForm>();
     }

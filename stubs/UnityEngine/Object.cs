@@ -236,12 +236,10 @@ namespace UnityEngine
         {
             inScene = true;
             scene.Add(this);
-            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray())
+            MonoBehaviour[] awake = activeInHierarchy ? components.OfType<MonoBehaviour>().ToArray() : new MonoBehaviour[0];
+            foreach (MonoBehaviour behaviour in awake)
             {
-                if (activeInHierarchy)
-                {
-                    behaviour.Send("Awake");
-                }
+                behaviour.Send("Awake");
             }
             foreach (Transform child in children)
             {
