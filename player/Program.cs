@@ -2,6 +2,7 @@
 // that the commands on standard input name, printing the forms under UIRoot after each command.
 using System;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 
 public static class Program
@@ -14,6 +15,10 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Trim().Split(' ', 2);
+            if (words[0] == "")
+            {
+                continue;
+            }
             if (words[0] == "wait")
             {
                 for (int frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / 0.1f); frames > 0; frames--)
@@ -34,7 +39,14 @@ public static class Program
                 // Type.Method: a button press on the live component of that type.
                 string[] call = words[0].Split('.');
                 Type type = typeof(GameEntry).Assembly.GetType(call[0]);
-                type.GetMethod(call[1], Type.EmptyTypes).Invoke(UnityEngine.Object.FindObjectOfType(type), null);
+                MethodInfo method = type.GetMethod(call[1], Type.EmptyTypes);
+                UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type);
+                if (target == null && !method.IsStatic)
+                {
+                    Console.WriteLine("No live " + call[0] + " in the scene");
+                    continue;
+                }
+                method.Invoke(target, null);
             }
             PrintForms();
         }
