@@ -64,13 +64,15 @@ public static class Program
         {
             GameObject child = parent.GetChild(i).gameObject;
             string text = child.activeSelf ? "" : " (off)";
-            if (child.GetComponent<UILabel>() != null)
+            UILabel label = child.GetComponent<UILabel>();
+            UISprite sprite = child.GetComponent<UISprite>();
+            if (label != null)
             {
-                text += ": " + child.GetComponent<UILabel>().text?.Replace("\n", "\n" + indent + "    ");
+                text += ": " + label.text?.Replace("\n", "\n" + indent + "    ");
             }
-            if (child.GetComponent<UISprite>() != null)
+            if (sprite != null)
             {
-                text += ": fill " + child.GetComponent<UISprite>().fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
+                text += ": fill " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
             }
             Console.WriteLine(indent + child.name + text);
             PrintChildren(child.transform, indent + "  ");
