@@ -51,10 +51,10 @@ public class BattleForm : UIFormLogic
             time -= Time.deltaTime;
             countDownSP.fillAmount = time / startNum;
             yield return new WaitForEndOfFrame();
-            // The check runs after every frame. So the failure panel opens once 3 seconds have
-            // passed (time <= 7), or on the first frame a reward ad is not ready. The loop keeps
-            // going until time drops below 0, so ShowFailure is called again on each later frame.
-            if (time <= 7 || !ObdetecAdManager.IsRewardAdReady())
+            // The check runs after every frame until the failure panel is shown. So the panel opens
+            // once 3 seconds have passed (time <= 7), or on the first frame a reward ad is not
+            // ready. The loop keeps going until time drops below 0.
+            if (!failure.activeSelf && (time <= 7 || !ObdetecAdManager.IsRewardAdReady()))
             {
                 ShowFailure();
             }
@@ -79,9 +79,9 @@ public class BattleForm : UIFormLogic
             {
                 Singleton<GameData>.Instance.isADShow = false;
                 GameEntry.gameEntry.adType = AdType.AT_Again;
-                // Adds to nextadtime instead of assigning it, so the current time in seconds plus
-                // 120 piles onto whatever value was already stored.
-                GameEntry.gameEntry.nextadtime += DateTime.Now.Ticks / 1e7f + 120f;
+                // The next ad may come 120 seconds from now. A double keeps those seconds at this
+                // size; a float would lose them.
+                GameEntry.gameEntry.nextadtime = DateTime.Now.Ticks / 1e7 + 120;
                 Singleton<GameData>.Instance.deadNum = 0;
                 // Angin is not called on this path, so restarting the round is left to whatever
                 // handles the interstitial.

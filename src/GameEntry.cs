@@ -18,7 +18,7 @@ public class GameEntry : MonoBehaviour
 
     public GameDataController gameDataController;
     public AdType adType;
-    public float nextadtime;
+    public double nextadtime;
 
     private void Awake()
     {

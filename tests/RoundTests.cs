@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using Stark.Library;
 using UnityEngine;
 using Xunit;
@@ -52,9 +53,14 @@ public class RoundTests
         Assert.False(GunControl.CanFire);
         Assert.False(battle.failure.activeSelf);
 
-        EngineLoop.Frame(0.1f);
+        string log = Output(() =>
+        {
+            EngineLoop.Frame(0.1f);
+            EngineLoop.Frame(0.1f);
+        });
         Assert.True(battle.failure.activeSelf);
         Assert.True(battle.countDownSP.fillAmount < 1);
+        Assert.Single(log.Split('\n'), line => line.Contains("[ObdetecLog] 31003"));
     }
 
     [Fact]
@@ -62,6 +68,7 @@ public class RoundTests
     {
         GameData gameData = Singleton<GameData>.Instance;
         gameData.deadNum = 0;
+        GameEntry.gameEntry.nextadtime = 50;
         for (int round = 1; round <= 2; round++)
         {
             gameData.Score = 4;
@@ -78,6 +85,7 @@ public class RoundTests
             Assert.NotSame(level, Level());
         }
         Assert.Equal(AdType.AT_Again, GameEntry.gameEntry.adType);
+        Assert.InRange(GameEntry.gameEntry.nextadtime - DateTime.Now.Ticks / 1e7, 110, 120);
     }
 
     [Fact]
@@ -170,5 +178,26 @@ public class RoundTests
         Assert.False(loaded);
         EngineLoop.Frame(0.1f);
         Assert.True(loaded);
+    }
+
+    [Fact]
+    public void CallbacksQueuedFromTheSdkThreadEachRunOnce()
+    {
+        int ran = 0;
+        const int count = 1000000;
+        Thread sdk = new Thread(() =>
+        {
+            for (int i = 0; i < count; i++)
+            {
+                Loom.Instance.ExecuteOnMainThread(() => ran++);
+            }
+        });
+        sdk.Start();
+        while (sdk.IsAlive)
+        {
+            EngineLoop.Frame(0f);
+        }
+        EngineLoop.Frame(0f);
+        Assert.Equal(count, ran);
     }
 }

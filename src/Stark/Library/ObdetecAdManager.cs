@@ -252,7 +252,7 @@ namespace Stark.Library {
         /// before that throws here.
         /// </summary>
         public void onAdFail(string errorMsg) {
-            Loom.Instance.ExecuteOnMainThread(() => { _onFail(errorMsg); });
+            Loom.Instance.ExecuteOnMainThread(() => { _onFail?.Invoke(errorMsg); });
         }
 
         public void onAdLoadSuccess() {
@@ -455,9 +455,17 @@ namespace Stark.Library {
 
         void Update() {
             // Drains the whole queue each frame in enqueue order. If an action enqueues another,
-            // the new one also runs in the same frame.
-            while (ExecuteOnMainThreadQueue.Count > 0) {
-                ExecuteOnMainThreadQueue.Dequeue().Invoke();
+            // the new one also runs in the same frame. Each action is taken under the lock that
+            // the SDK's threads enqueue under, and run outside it.
+            while (true) {
+                Action action;
+                lock (ExecuteOnMainThreadQueue) {
+                    if (ExecuteOnMainThreadQueue.Count == 0) {
+                        break;
+                    }
+                    action = ExecuteOnMainThreadQueue.Dequeue();
+                }
+                action.Invoke();
             }
         }
 
