@@ -31,13 +31,15 @@ public static class AssetUtility
         switch (Application.platform)
         {
             case RuntimePlatform.WindowsEditor:
+            default:
                 path = Application.streamingAssetsPath + "/";
                 break;
             case RuntimePlatform.IPhonePlayer:
                 path = "file://" + Application.streamingAssetsPath + "/";
                 break;
             case RuntimePlatform.Android:
-                path = Application.dataPath + "/";
+                // The streaming assets are packed in the apk's assets folder.
+                path = "jar:file://" + Application.dataPath + "!/assets/";
                 break;
         }
 
@@ -151,7 +153,7 @@ public static class AssetUtility
         try
         {
             //打开想要读取的文件
-            FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+            using FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
             //byte数组用来存储向所需的文件中所读取的内存
             byte[] byt = new byte[fs.Length];
             //把读到的内存加载到byte数组之中
@@ -183,7 +185,8 @@ public static class AssetUtility
             Directory.CreateDirectory(dir);
             // FileMode.Create truncates an existing file, so each save replaces all earlier
             // content.
-            FileStream fs = new FileStream(path, FileMode.Create);
+            // The using closes the stream when a write fails too.
+            using FileStream fs = new FileStream(path, FileMode.Create);
             fs.Write(bytes, 0, bytes.Length);
             fs.Close();
             return true;

@@ -69,17 +69,17 @@ public static class ResourceManager
 
     /// <summary>
     /// When the entry is not yet loaded, StartLoadResource loads this same rb instance
-    /// synchronously, so Form is already filled when it is returned.
+    /// synchronously, so Form is already filled when it is returned. An unregistered path gives null.
     /// </summary>
     public static GameObject GetUIFormObj(string assetName)
     {
         string path = AssetUtility.GetUIFormAsset(assetName);
         ResourceForm rb = GetResource(ResourceForm.ResTypeName, path) as ResourceForm;
-        if (!rb.isLoaded)
+        if (rb != null && !rb.isLoaded)
         {
             StartLoadResource(ResourceForm.ResTypeName, path);
         }
-        return rb.Form;
+        return rb?.Form;
     }
 
     /// <summary>
@@ -90,11 +90,11 @@ public static class ResourceManager
         Debuger.Log(assetName);
         string path = AssetUtility.GetMaterialAsset(assetName);
         ResourceMaterial rb = GetResource(ResourceMaterial.ResTypeName, path) as ResourceMaterial;
-        if (!rb.isLoaded)
+        if (rb != null && !rb.isLoaded)
         {
             StartLoadResource(ResourceMaterial.ResTypeName, path);
         }
-        return rb.ResMaterial;
+        return rb?.ResMaterial;
     }
 
     /// <summary>
@@ -105,11 +105,11 @@ public static class ResourceManager
         string path = AssetUtility.GetModelAsset(assetName);
 
         ResourceModel rb = GetResource(ResourceModel.ResTypeName, path) as ResourceModel;
-        if (!rb.isLoaded)
+        if (rb != null && !rb.isLoaded)
         {
             StartLoadResource(ResourceModel.ResTypeName, path);
         }
-        return rb.model;
+        return rb?.model;
     }
 
     #region 资源配置 接口

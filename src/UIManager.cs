@@ -28,7 +28,8 @@ public class UIManager
     public void Update(float elapseSeconds, float realElapseSeconds)
     {
         // Draining the recycle queue first means forms closed since the last frame get OnRecycle
-        // before the live forms update. Closed forms never get another OnUpdate.
+        // before the live forms update, and get no OnUpdate. The live forms are updated from a
+        // copy, so a form may close itself or open another in its OnUpdate.
         while (m_RecycleQueue.Count > 0)
         {
             var uiForm = m_RecycleQueue.First.Value;
@@ -36,7 +37,7 @@ public class UIManager
             uiForm.OnRecycle();
         }
 
-        foreach (var uiForm in m_UIForm.Values)
+        foreach (var uiForm in new List<IUIForm>(m_UIForm.Values))
         {
             uiForm.OnUpdate(Time.deltaTime, Time.unscaledDeltaTime);
         }

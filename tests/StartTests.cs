@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using static GameFixture;
@@ -57,6 +59,37 @@ public class StartTests
         Assert.Null(battle.transform.parent);
     }
 
+    /// <summary>
+    /// A form that closes itself and opens another in its OnUpdate.
+    /// </summary>
+    private class SelfClosingForm : IUIForm
+    {
+        public void OnInit(string uiFormAssetName, object userData) { }
+        public void OnOpen(object userData) { }
+        public void OnClose(object userData) { }
+        public void OnRecycle() { }
+        public UIFormLogic OnGetUILogic() { return null; }
+
+        public void OnUpdate(float elapseSeconds, float realElapseSeconds)
+        {
+            GameEntry.uIManager.CloseUIForm("SelfClosing");
+            GameEntry.uIManager.OpenUIForm("AboutForm");
+        }
+    }
+
+    [Fact]
+    public void AFormMayCloseAndOpenFormsInItsUpdate()
+    {
+        Recycle("AboutForm");
+        FieldInfo forms = typeof(UIManager).GetField("m_UIForm", BindingFlags.NonPublic | BindingFlags.Instance);
+        ((Dictionary<string, IUIForm>)forms.GetValue(GameEntry.uIManager)).Add("SelfClosing", new SelfClosingForm());
+        EngineLoop.Frame(0.1f);
+        Assert.IsType<AboutForm>(GameEntry.uIManager.GetUIByName("AboutForm"));
+        EngineLoop.Frame(0.1f);
+        Assert.False(((Dictionary<string, IUIForm>)forms.GetValue(GameEntry.uIManager)).ContainsKey("SelfClosing"));
+        Recycle("AboutForm");
+    }
+
     [Fact]
     public void LoadedAssetsOpenAndObjectsJoinTheUIRoot()
     {
@@ -91,9 +124,9 @@ public class StartTests
             Application.platform = RuntimePlatform.IPhonePlayer;
             Assert.Equal("file://" + Application.streamingAssetsPath + "/", AssetUtility.GetStreamingUrl());
             Application.platform = RuntimePlatform.Android;
-            Assert.Equal(Application.dataPath + "/", AssetUtility.GetStreamingUrl());
+            Assert.Equal("jar:file://" + Application.dataPath + "!/assets/", AssetUtility.GetStreamingUrl());
             Application.platform = RuntimePlatform.LinuxPlayer;
-            Assert.Equal("", AssetUtility.GetStreamingUrl());
+            Assert.Equal(Application.streamingAssetsPath + "/", AssetUtility.GetStreamingUrl());
         }
         finally
         {
