@@ -82,12 +82,12 @@ public class GameData : Singleton<GameData>
     #region properties
     public int Checkpoints
     {
-        // When the saved level is 0, it is raised to 1 and written to disk. The value returned is
-        // the in-memory field.
+        // When the saved level is 0, it is raised to 1, in memory too, and written to disk.
         get
         {
             if (GameEntry.gameEntry.gameDataController.SavedData.checkpoints == 0)
             {
+                checkpoints = 1;
                 GameEntry.gameEntry.gameDataController.SavedData.checkpoints = 1;
                 GameEntry.gameEntry.gameDataController.SaveData();
             }
@@ -223,11 +223,11 @@ public class GameData : Singleton<GameData>
         {
             return money;
         }
-        // Every assignment logs a custom event: positive values under the accumulated-total name,
-        // zero or negative under the consumed name.
+        // Every assignment logs a custom event: a gain under the accumulated-total name, a spend
+        // or no change under the consumed name.
         set
         {
-            if (value > 0)  //钻石累计总量
+            if (value > money)  //钻石累计总量
             {
                 Singleton<ObdetecLog>.Instance.LogCustomEvent("diamonds accumulative total", "钻石总量", value.ToString());
             }

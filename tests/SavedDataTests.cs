@@ -130,7 +130,9 @@ public class SavedDataTests
         Assert.Contains("diamonds consume total 钻石消耗量 0", Output(() => gameData.Money = 0));
 
         GameEntry.gameEntry.gameDataController.SavedData.checkpoints = 0;
+        gameData.InitData();
         Assert.Equal(1, gameData.Checkpoints);
+        gameData.SaveData();
         AssetUtility.LoadData(SavePath, out SavedData saved);
         Assert.Equal(1, saved.checkpoints);
     }
