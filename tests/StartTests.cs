@@ -81,12 +81,12 @@ public class StartTests
     public void AFormMayCloseAndOpenFormsInItsUpdate()
     {
         Recycle("AboutForm");
-        FieldInfo forms = typeof(UIManager).GetField("m_UIForm", BindingFlags.NonPublic | BindingFlags.Instance);
-        ((Dictionary<string, IUIForm>)forms.GetValue(GameEntry.uIManager)).Add("SelfClosing", new SelfClosingForm());
+        var forms = (Dictionary<string, IUIForm>)typeof(UIManager).GetField("m_UIForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameEntry.uIManager);
+        forms.Add("SelfClosing", new SelfClosingForm());
         EngineLoop.Frame(0.1f);
         Assert.IsType<AboutForm>(GameEntry.uIManager.GetUIByName("AboutForm"));
         EngineLoop.Frame(0.1f);
-        Assert.False(((Dictionary<string, IUIForm>)forms.GetValue(GameEntry.uIManager)).ContainsKey("SelfClosing"));
+        Assert.False(forms.ContainsKey("SelfClosing"));
         Recycle("AboutForm");
     }
 
