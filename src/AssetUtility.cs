@@ -61,7 +61,7 @@ public static class AssetUtility
         return Path.GetFileNameWithoutExtension(fullPath);
     }
 
-    public static string GetFullPersitantPath(string subPath)
+    public static string GetFullPersistentPath(string subPath)
     {
         // Joins with "/", so "save/player.json" gives persistentDataPath + "/save/player.json".
         return Application.persistentDataPath + "/" + subPath;
@@ -74,7 +74,7 @@ public static class AssetUtility
     /// <param name="obj">加载的对象</param>
     public static bool LoadData<T>(string subPath, out T obj)
     {
-        string fullPath = GetFullPersitantPath(subPath);
+        string fullPath = GetFullPersistentPath(subPath);
         Debuger.Log(fullPath);
         // A missing file gives false, with obj set to default.
         if (File.Exists(fullPath))
@@ -110,7 +110,7 @@ public static class AssetUtility
         // ToJson runs outside the try, so serialization errors reach the caller. Only write errors
         // are logged.
         string json = JsonUtility.ToJson(obj);
-        string fullPath = GetFullPersitantPath(subPath);
+        string fullPath = GetFullPersistentPath(subPath);
         try
         {
             WriteFile(fullPath, System.Text.Encoding.UTF8.GetBytes(json));
@@ -127,12 +127,12 @@ public static class AssetUtility
     public static void RemoveData(string subPath)
     {
         // Deleting is skipped when the file does not exist.
-        if (!File.Exists(GetFullPersitantPath(subPath)))
+        if (!File.Exists(GetFullPersistentPath(subPath)))
         {
             return;
         }
 
-        File.Delete(GetFullPersitantPath(subPath));
+        File.Delete(GetFullPersistentPath(subPath));
     }
 
     /// <summary>

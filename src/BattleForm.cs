@@ -83,18 +83,18 @@ public class BattleForm : UIFormLogic
                 // size; a float would lose them.
                 GameEntry.gameEntry.nextadtime = DateTime.Now.Ticks / 1e7 + 120;
                 Singleton<GameData>.Instance.deadNum = 0;
-                // Angin is not called on this path, so restarting the round is left to whatever
+                // Again() is not called on this path, so restarting the round is left to whatever
                 // handles the interstitial.
                 Singleton<InterstitialAd>.Instance.ShowInterstitialAd();
             }
             else
             {
-                Angin();
+                Again();
             }
         }
         else
         {
-            Angin();
+            Again();
         }
     }
 
@@ -102,7 +102,7 @@ public class BattleForm : UIFormLogic
     /// The order is: close this form, open MainForm, then start the round. GetUIByName can only
     /// find MainForm after OpenUIForm has run.
     /// </summary>
-    public static void Angin()
+    public static void Again()
     {
         GameEntry.uIManager.CloseUIForm("BattleForm", null);
         GameEntry.uIManager.OpenUIForm("MainForm", null);
@@ -113,13 +113,13 @@ public class BattleForm : UIFormLogic
             main.StartGame();
         }
         GunControl.CanFire = true;
-        GameControl.Instance.AnginStartGame();
+        GameControl.Instance.AgainStartGame();
         Singleton<GameData>.Instance.CurAchievement.mRewardNum = 0;
         Singleton<GameData>.Instance.isCameraMove = false;
     }
 
     /// <summary>
-    /// Same steps as Angin, but it does not call GameControl.AnginStartGame and it logs a different
+    /// Same steps as Again, but it does not call GameControl.AgainStartGame and it logs a different
     /// event.
     /// </summary>
     public static void StartGame()

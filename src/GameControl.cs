@@ -34,7 +34,7 @@ public class GameControl : MonoBehaviour
         }
     }
 
-    public void AnginStartGame()
+    public void AgainStartGame()
     {
         Singleton<GameData>.Instance.Score = 0;
         LoadLV();

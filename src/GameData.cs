@@ -21,7 +21,7 @@ public class GameData : Singleton<GameData>
     private int checkpoints;
     private int selectpoint;
     private int paoSkin;      //当前使用炮台
-    private int secneSkin; //当前使用场景
+    private int sceneSkin; //当前使用场景
     public float levelTimes;//（浮岛）场景旋转时间
     private float playtimes;
 
@@ -119,8 +119,8 @@ public class GameData : Singleton<GameData>
 
     public int SceneSkin
     {
-        get { return secneSkin; }
-        set { secneSkin = value; }
+        get { return sceneSkin; }
+        set { sceneSkin = value; }
     }
     public float Playtimes
     {
@@ -273,7 +273,7 @@ public class GameData : Singleton<GameData>
         }
         this.RankInfo = GameEntry.gameEntry.gameDataController.SavedData.RankInfo;
         isMusicOn = GameEntry.gameEntry.gameDataController.SavedData.isMusicOn;
-        MusicManager.Instance.isPlayeMusic = isMusicOn;
+        MusicManager.Instance.isPlayMusic = isMusicOn;
         isZhendong = GameEntry.gameEntry.gameDataController.SavedData.isZhendong;
         gameCount = GameEntry.gameEntry.gameDataController.SavedData.gameCount;
 
@@ -299,12 +299,12 @@ public class GameData : Singleton<GameData>
         if (Singleton<GameData>.Instance.isMusicOn)
         {
             MusicManager.Instance.BgVolume = 1.0f;
-            MusicManager.Instance.EffectVolmue = 1.0f;
+            MusicManager.Instance.EffectVolume = 1.0f;
         }
         else
         {
             MusicManager.Instance.BgVolume = 0;
-            MusicManager.Instance.EffectVolmue = 0;
+            MusicManager.Instance.EffectVolume = 0;
         }
 
         // 初始化积分排行榜
@@ -472,7 +472,7 @@ public class GameData : Singleton<GameData>
     //记录玩家场景列表
     public void ModifySceneSkin(Skinrate scene)
     {
-        bool isExit = false;
+        bool isExist = false;
         for (int i = 1; i <= scenes.Count; i++)
         {
             if (scenes[i].id == scene.id)
@@ -481,11 +481,11 @@ public class GameData : Singleton<GameData>
                 scenes[i].cannonState = scene.cannonState;
                 scenes[i].firstGet = scene.firstGet;
                 scenes[i].redPoint = scene.redPoint;
-                isExit = true;
+                isExist = true;
             }
         }
 
-        if (!isExit)
+        if (!isExist)
         {
             Skinrate sk = new Skinrate();
             sk.id = scene.id;
@@ -499,7 +499,7 @@ public class GameData : Singleton<GameData>
     /// </summary>
     public void ModifyPaoSkin(Skinrate skin)
     {
-        bool isExit = false;
+        bool isExist = false;
         for (int i = 1; i <= skins.Count; i++)
         {
             if (skins[i].id == skin.id)
@@ -508,11 +508,11 @@ public class GameData : Singleton<GameData>
                 skins[i].cannonState = skin.cannonState;
                 skins[i].firstGet = skin.firstGet;
                 skins[i].redPoint = skin.redPoint;
-                isExit = true;
+                isExist = true;
             }
         }
 
-        if (!isExit)
+        if (!isExist)
         {
             Skinrate s = new Skinrate();
             s.id = skin.id;

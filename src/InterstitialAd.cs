@@ -22,7 +22,7 @@ public class InterstitialAd : Singleton<InterstitialAd>
     {
         if (GameEntry.gameEntry.adType == AdType.AT_Again)
         {
-            BattleForm.Angin();
+            BattleForm.Again();
         }
     }
 }

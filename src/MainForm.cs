@@ -19,6 +19,6 @@ public class MainForm : UIFormLogic
     public void ReturnMain()
     {
         startBtn.SetActive(true);
-        GameControl.Instance.AnginStartGame();
+        GameControl.Instance.AgainStartGame();
     }
 }

@@ -1,6 +1,6 @@
 public class MusicManager : Singleton<MusicManager>
 {
-    public bool isPlayeMusic;
+    public bool isPlayMusic;
     public float BgVolume;
-    public float EffectVolmue;
+    public float EffectVolume;
 }

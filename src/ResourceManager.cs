@@ -114,10 +114,10 @@ public static class ResourceManager
 
     #region 资源配置 接口
     //根据本地配置表 加载资源增加进入 资源管理器
-    public static void InitResourceConfig(TextAsset flie)
+    public static void InitResourceConfig(TextAsset file)
     {
-        TableFile tf = new TableFile(flie.name);
-        List<string[]> list = tf.AnalyzeString(flie.text);
+        TableFile tf = new TableFile(file.name);
+        List<string[]> list = tf.AnalyzeString(file.text);
         // Row 0 is the header, so data starts at row 1.
         for (int i = 1; i != list.Count; i++)
         {

@@ -43,7 +43,7 @@ public class SavedDataTests
     [Fact]
     public void BadFilesThrowingListenersAndResetsStillLeaveASave()
     {
-        string file = AssetUtility.GetFullPersitantPath(SavePath);
+        string file = AssetUtility.GetFullPersistentPath(SavePath);
         byte[] kept = AssetUtility.ReadFile(file);
         try
         {
@@ -73,7 +73,7 @@ public class SavedDataTests
     [Fact]
     public void FilesAreWrittenReadAndRemoved()
     {
-        string file = AssetUtility.GetFullPersitantPath("deep/er/note.json");
+        string file = AssetUtility.GetFullPersistentPath("deep/er/note.json");
         Assert.Equal(Application.persistentDataPath + "/deep/er/note.json", file);
         Assert.Null(AssetUtility.ReadFile(file));
         Assert.False(AssetUtility.LoadData("deep/er/note.json", out Skinrate missing));

@@ -46,9 +46,9 @@ namespace Stark.Library {
         /// When no activity was found, the action is dropped without error, so the matching native
         /// call never happens. Posted actions run in the order they were posted.
         /// </summary>
-        void RunOnUiThread(Action ation) {
+        void RunOnUiThread(Action action) {
             if (_currentActivity != null) {
-                _currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(ation));
+                _currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(action));
             }
         }
 
@@ -175,7 +175,7 @@ namespace Stark.Library {
             }
         }
 
-        public bool IsBannerAdRready() {
+        public bool IsBannerAdReady() {
             return _bannerJavaClass != null && _bannerJavaClass.CallStatic<bool>("isAdReady");
         }
 
@@ -368,7 +368,7 @@ namespace Stark.Library {
         public void Init() {
         }
 
-        public bool IsBannerAdRready() {
+        public bool IsBannerAdReady() {
             return false;
         }
 
@@ -535,11 +535,11 @@ namespace Stark.Library {
             return rewardAdReady;
         }
 
-        public static bool IsBannerAdRready() {
+        public static bool IsBannerAdReady() {
             checkSDKInit();
-            Debug.Log($"[{LOG_TAG}] IsBannerAdRready() called");
-            bool isReady = _bridge.IsBannerAdRready();
-            Debug.Log($"[{LOG_TAG}] IsBannerAdRready() return {isReady}");
+            Debug.Log($"[{LOG_TAG}] IsBannerAdReady() called");
+            bool isReady = _bridge.IsBannerAdReady();
+            Debug.Log($"[{LOG_TAG}] IsBannerAdReady() return {isReady}");
             return isReady;
         }
 

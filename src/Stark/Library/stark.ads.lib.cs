@@ -47,7 +47,7 @@ namespace Stark.Library
         void ShowRewardAd();
         void SetLoadBannerAdListener(Action onSuccess, Action<string> onFail);
         void LoadBannerAd();
-        bool IsBannerAdRready();
+        bool IsBannerAdReady();
         void SetShowBannerAdListener(Action onAdImpressed, Action onAdClicked);
         void ShowBannerAd(BannerAdPosition bannerAdPosition);
         void HideBannerAd();
