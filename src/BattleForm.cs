@@ -27,19 +27,19 @@ public class BattleForm : UIFormLogic
         StartCoroutine(PlayCountDownAnim(10f));
     }
 
-    public static void ReLoadCurLv(string str1, string str2)
+    public static void ReLoadCurLv(string title, string content)
     {
         UIFormLogic ui = GameEntry.uIManager.GetUIByName("BattleForm");
         if (ui != null)
         {
             BattleForm battle = ui as BattleForm;
-            battle.NoPlayAds(str1,str2);
+            battle.NoPlayAds(title, content);
         }
     }
 
-    public void NoPlayAds(string str1, string str2)
+    public void NoPlayAds(string title, string content)
     {
-        BattleNoAdsTips.ShowTips(str1, str2);
+        BattleNoAdsTips.ShowTips(title, content);
     }
 
     IEnumerator PlayCountDownAnim(float time)

@@ -31,14 +31,14 @@ public class GameDataController : SavedDataController<SavedData>
         }
         // The player's own row: id "0" with time 0, so it sorts below every bot until
         // ModifyRankInfo renumbers the ranks.
-        UserRankInfo user1 = new UserRankInfo();
-        user1.user_name = "MY";
-        user1.country_id = "qizhi_01";
-        user1.rank_id = 1;
-        user1.user_id = (0).ToString();
-        user1.time = 0;
-        user1.dataTime = System.DateTime.Now;
-        initialData.RankInfo.Add(user1);
+        UserRankInfo selfInfo = new UserRankInfo();
+        selfInfo.user_name = "MY";
+        selfInfo.country_id = "qizhi_01";
+        selfInfo.rank_id = 1;
+        selfInfo.user_id = "0";
+        selfInfo.time = 0;
+        selfInfo.dataTime = System.DateTime.Now;
+        initialData.RankInfo.Add(selfInfo);
         initialData.RankInfo.Sort((UserRankInfo x, UserRankInfo y) =>
         {
             return -x.time.CompareTo(y.time);
