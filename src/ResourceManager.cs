@@ -62,8 +62,7 @@ public static class ResourceManager
             return null;
         }
 
-        ResourceBase rb = list[resourcePath];
-        return rb;
+        return list[resourcePath];
     }
 
 
@@ -150,9 +149,7 @@ public static class ResourceManager
         SortedList<string, ResourceBase> list = mResourceList[strResfullType];
         Type t = mName2TypeList[strResfullType] as Type;
         // The registered Type needs a public parameterless constructor.
-        object o = Activator.CreateInstance(t);
-
-        ResourceBase suitable = o as ResourceBase;
+        ResourceBase suitable = Activator.CreateInstance(t) as ResourceBase;
         if (suitable == null)
         {
             return;
@@ -184,8 +181,7 @@ public static class ResourceManager
             return false;
         }
 
-        ResourceBase rb = list[resourcePath];
-        rb.Load();
+        list[resourcePath].Load();
         return true;
     }
     #endregion

@@ -95,14 +95,14 @@ public class UIManager
         var uiForm = Object.Instantiate((Object) uiFormInstance) as GameObject;
         if (uiForm == null)
         {
-            Debuger.LogError($"UI form instance is invalid.");
+            Debuger.LogError("UI form instance is invalid.");
             return null;
         }
         
 
         Transform trans = uiForm.transform;
         // SetRoot must be called before any form is created, because uiRoot is unset until then.
-        trans.SetParent(uiRoot.transform);
+        trans.SetParent(uiRoot);
         trans.localPosition = Vector3.zero;
         trans.localScale = Vector3.one;
         
